@@ -55,6 +55,10 @@ namespace DesktopCountdownTimer
 
         public TimerForm()
         {
+            // While this is set, Resize and ResizeEnd return early, so neither the designer's font
+            // scaling nor applying WIDTH and HEIGHT refits the font or snaps the height mid-load.
+            initFlag = true;
+
             //
             // The InitializeComponent() call is required for Windows Forms designer support.
             //
@@ -102,9 +106,6 @@ namespace DesktopCountdownTimer
             {
             }
 
-            // While this is set, Resize and ResizeEnd return early, so applying WIDTH and HEIGHT
-            // does not refit the font or snap the height mid-load.
-            initFlag = true;
             try
             {
                 // This is measured from the designer layout before readINI can change the height.
@@ -540,6 +541,13 @@ namespace DesktopCountdownTimer
                         try
                         {
                             dateTimePicker.Font = newFont;
+
+                            // Mono's picker keeps the places of the digits measured with its
+                            // earlier font; setting the format again measures them anew.
+                            string customFormat = dateTimePicker.CustomFormat;
+                            dateTimePicker.CustomFormat = null;
+                            dateTimePicker.CustomFormat = customFormat;
+
                             dateTimePicker.Update();
                             this.Update();
 
@@ -803,6 +811,10 @@ namespace DesktopCountdownTimer
             // This runs after initFlag is cleared, so the font is fitted and the buttons placed
             // for the loaded size.
             TimerForm_Resize(null, null);
+
+            // The height is snapped to the placed buttons as ResizeEnd does, without marking a
+            // change.
+            this.Height = startButton.Top + startButton.Height + offsetHeight;
         }
 
         void TimerForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -845,6 +857,11 @@ namespace DesktopCountdownTimer
         void homepageToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Process.Start("www.vendor-homepage.example");
+        }
+
+        void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show("Desktop Countdown Timer", "About", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         void dateTimePicker_ValueChanged(object sender, EventArgs e)
@@ -936,7 +953,7 @@ namespace DesktopCountdownTimer
                 {
                     // This instance is only a probe. If creation throws, the file name is cleared
                     // and the default sound is chosen below.
-                    WindowsMediaPlayer testPlayer = (WindowsMediaPlayer)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("6BF52A52-394A-11D3-B153-00C04F79FAA6")));
+                    WindowsMediaPlayer testPlayer = new WindowsMediaPlayer();
 
                 }
                 catch
