@@ -34,7 +34,7 @@ namespace DesktopCountdownTimer.Tests
             configDir = Path.Combine(Path.GetTempPath(), "timer-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(configDir);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configDir);
-            Environment.SetEnvironmentVariable("STUB_LOG", Path.Combine(configDir, "stub.log"));
+            Environment.SetEnvironmentVariable("STUB_LOG", StubLog);
 
             dialogs.Clear();
             answers.Clear();
@@ -82,6 +82,11 @@ namespace DesktopCountdownTimer.Tests
         string IniPath
         {
             get { return Path.Combine(configDir, Path.ChangeExtension(Path.GetFileName(Application.ExecutablePath), "ini")); }
+        }
+
+        string StubLog
+        {
+            get { return Path.Combine(configDir, "stub.log"); }
         }
 
         void WriteIni(params string[] lines)
@@ -294,7 +299,7 @@ namespace DesktopCountdownTimer.Tests
             SetTime(0, 0, 1);
             Get<Button>("startButton").PerformClick();
 
-            string log = Path.Combine(configDir, "stub.log");
+            string log = StubLog;
             Assert.IsTrue(Pump(() => File.Exists(log) && File.ReadAllText(log).Contains("\n"), 5000));
             Assert.AreEqual("shutdown /s /t 0\n", File.ReadAllText(log));
             Assert.IsTrue(Get<Button>("startButton").Enabled);
@@ -308,7 +313,7 @@ namespace DesktopCountdownTimer.Tests
             Start();
             Menu("homepageToolStripMenuItem").PerformClick();
 
-            string log = Path.Combine(configDir, "stub.log");
+            string log = StubLog;
             Assert.IsTrue(Pump(() => File.Exists(log) && File.ReadAllText(log).Contains("\n"), 5000));
             StringAssert.StartsWith("www.vendor-homepage.example", File.ReadAllText(log));
         }
