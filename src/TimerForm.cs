@@ -253,6 +253,9 @@ namespace DesktopCountdownTimer
                     {
                     }
 
+                    // The sound file of an earlier timer does not carry over to one without its own.
+                    soundFile = "";
+
                     try
                     {
                         text = iniFileParser.GetSetting(section, "SOUND");
@@ -331,7 +334,7 @@ namespace DesktopCountdownTimer
 
         }
 
-        void saveINI(string section)
+        bool saveINI(string section)
         {
             try
             {
@@ -346,7 +349,7 @@ namespace DesktopCountdownTimer
                     }
                     catch
                     {
-                        return;
+                        return false;
                     }
                 }
 
@@ -415,12 +418,14 @@ namespace DesktopCountdownTimer
                     iniFileParser.AddSetting(section, "ACTION", text);
 
                     iniFileParser.SaveSettings();
+                    return true;
                 }
             }
             catch
             {
             }
 
+            return false;
         }
 
         string newINISection()
@@ -557,9 +562,15 @@ namespace DesktopCountdownTimer
                         {
                         }
                     }
+                    else
+                    {
+                        newFont.Dispose();
+                    }
 
                     break;
                 }
+
+                newFont.Dispose();
             }
 
             // This keeps the buttons 6 pixels below the picker, whose height follows its font.
@@ -1213,6 +1224,7 @@ namespace DesktopCountdownTimer
 
             DialogResult result = inputBox.ShowDialog();
             input = textBox.Text;
+            inputBox.Dispose();
             return result;
         }
 
@@ -1261,8 +1273,11 @@ namespace DesktopCountdownTimer
                 }
 
                 // Both sections are written, so the next start reopens this timer.
-                saveINI("SETTING");
-                saveINI(timerSection);
+                if (!saveINI("SETTING") || !saveINI(timerSection))
+                {
+                    MessageBox.Show("Could not save the Timer.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
                 modifyFlag = false;
 
@@ -1295,6 +1310,7 @@ namespace DesktopCountdownTimer
             {
                 // initFlag stops these changes from refitting the window.
                 alwaysOnTopToolStripMenuItem.Checked = false;
+                alwaysOnTopToolStripMenuItem_Click(null, null);
 
                 resetButton_Click(null, null);
 
@@ -1494,6 +1510,8 @@ namespace DesktopCountdownTimer
                 // This clears timerSection so the removed section is not written back on close.
                 // modifyFlag then makes closing rewrite SETTING with an empty TIMER.
                 newToolStripMenuItem_Click(null, null);
+                // New turns Always On Top off, so the finally block keeps it off.
+                topMost = this.TopMost;
 
                 modifyFlag = true;
 

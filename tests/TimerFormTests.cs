@@ -420,12 +420,16 @@ namespace DesktopCountdownTimer.Tests
             Assert.IsFalse(none.Enabled);
             form.Dispose();
 
-            WriteIni("[TIMER1]", "TITLE=Tea", "TIME=00:03:00");
+            // The sound file of the timer active before does not stay with Tea, which has none.
+            string sound = Path.Combine(configDir, "bell.wav");
+            File.WriteAllText(sound, "");
+            WriteIni("[SETTING]", "SOUND=" + sound, "ACTION=SOUND", "[TIMER1]", "TITLE=Tea", "TIME=00:03:00");
             Start();
             Menu("loadToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == "Tea").PerformClick();
 
             Assert.AreEqual("Desktop Countdown Timer - Tea", form.Text);
             Assert.AreEqual("00:03:00", Picker.Text);
+            Assert.AreEqual("", Get<string>("soundFile"));
         }
 
         [Test]
