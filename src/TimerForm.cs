@@ -536,7 +536,7 @@ namespace DesktopCountdownTimer
             // fits within the picker's width.
             for (int i=300; i>=1; i--)
             {
-                Font newFont = new Font(dateTimePicker.Font.Name, (float)i);
+                Font newFont = new Font(dateTimePicker.Font.Name, i);
                 if (TextRenderer.MeasureText(dateTimePicker.Text, newFont).Width <= dateTimePicker.Width)
                 {
                     // The font is replaced only when the size changes, so repeated Resize events
